@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CreateOnAwake : MonoBehaviour {
+
+	// Update is called once per frame
+	void Update () 
+    {
+        // This re-centres the object each frame, overriding any layout change.
+        GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
+	}
+}

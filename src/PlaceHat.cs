@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlaceHat : MonoBehaviour
+{
+    public PlaceHat() {}
+}
