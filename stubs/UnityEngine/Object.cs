@@ -52,8 +52,8 @@ namespace UnityEngine
     public class GameObject : Object
     {
         public string tag = "Untagged";
-        public Transform transform;
-        public bool activeSelf = true;
+        public Transform transform { get; internal set; }
+        public bool activeSelf { get; private set; } = true;
         internal List<Component> components = new List<Component>();
 
         public GameObject(string name)
