@@ -118,11 +118,10 @@ namespace UnityEngine
         // A script's exception is printed and the frame goes on, as in the engine.
         internal static void Call(Component c, string method, params object[] args)
         {
-            MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m == null || m.GetParameters().Length != args.Length) return;
             try
             {
-                m.Invoke(c, args);
+                MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (m != null && m.GetParameters().Length == args.Length) m.Invoke(c, args);
             }
             catch (Exception e)
             {
