@@ -11,7 +11,7 @@ public class BotAttack : MonoBehaviour {
     Transform playerTransform;
     GameManager gm;
     GameObject go;
-    float ddd;
+    float distanceToPlayer;
 
     void Awake()
     {
@@ -25,9 +25,9 @@ public class BotAttack : MonoBehaviour {
         if (gm.gameState == GameManager.GameState.Play)
         {
 
-            ddd = Vector3.Distance(transform.position, playerTransform.position);
+            distanceToPlayer = Vector3.Distance(transform.position, playerTransform.position);
 
-            if(ddd < 80)
+            if(distanceToPlayer < 80)
             {
                 // The cooldown only counts down while the player is in range.
                 t -= Time.deltaTime;

@@ -118,11 +118,11 @@ public class BotController : MonoBehaviour
 
                         if (botType == 0)
                         {
-                            float dddd = Vector3.Distance(gm.PL.transform.position, transform.position);
-                            float dddddddd = Mathf.Abs((gm.PL.transform.position.y - transform.position.y));
+                            float distanceToPlayer = Vector3.Distance(gm.PL.transform.position, transform.position);
+                            float heightToPlayer = Mathf.Abs((gm.PL.transform.position.y - transform.position.y));
                             // A chase needs the player within 35 units with a height difference of
                             // under 3.5.
-                            if (dddd < 35 && agressive && dddddddd < 3.5f)
+                            if (distanceToPlayer < 35 && agressive && heightToPlayer < 3.5f)
                             {
                                 runSpeed = 1.5f;
                                 // tq holds the last chase heading, so the bot keeps it when the
@@ -132,9 +132,7 @@ public class BotController : MonoBehaviour
                                 float dx = transform.position.x - gm.PL.transform.position.x;
                                 float dz = transform.position.z - gm.PL.transform.position.z;
 
-                                float hh = Mathf.Abs(transform.position.y - gm.PL.transform.position.y);
-
-                                if (hh < 3.5f && dx * dx + dz * dz > 6)
+                                if (heightToPlayer < 3.5f && dx * dx + dz * dz > 6)
                                 {
                                     transform.rotation = Quaternion.LookRotation(gm.PL.transform.position - transform.position, Vector3.up);
                                    
@@ -162,7 +160,7 @@ public class BotController : MonoBehaviour
                                     // Bites are rolled every 10th frame with a 1-in-8 chance, and
                                     // only within 23 units of the head. Each bite takes 2 health
                                     // and 2 energy from the player.
-                                    if (a == 0 && Vector3.Distance(gm.PL.transform.position, head.transform.position) < 23 && hh < 3.5f)
+                                    if (a == 0 && Vector3.Distance(gm.PL.transform.position, head.transform.position) < 23 && heightToPlayer < 3.5f)
                                     {
                                         GameObject.Find("GameManager").GetComponent<PlayerController>().healthCurrent -= 2;
                                         GameObject.Find("GameManager").GetComponent<ADSforTime>().isDamage = true;
@@ -175,7 +173,7 @@ public class BotController : MonoBehaviour
                                     else
                                         if (a == 1)
                                     {
-                                        if (dddd > 0.6f)
+                                        if (distanceToPlayer > 0.6f)
                                         {
                                             ChangeState(1);
                                         }
@@ -193,11 +191,11 @@ public class BotController : MonoBehaviour
 
                                 // The bot slows at 23 units and stops at 21, so it holds close to
                                 // biting range.
-                                if (dddd < 23)
+                                if (distanceToPlayer < 23)
                                 {
                                     runSpeed = 0.5f;
                                 }
-                                if (dddd < 21)
+                                if (distanceToPlayer < 21)
                                 {
                                     runSpeed = 0;
                                 }
