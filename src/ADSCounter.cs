@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ADSCounter : MonoBehaviour {
 
-    int i;
+    int count;
     public int CountForADS;
 
 
@@ -10,11 +10,11 @@ public class ADSCounter : MonoBehaviour {
     {
         // If CountForADS is 0 or less, every call requests an ad. The counter resets even when
         // ShowNow has no ad to show.
-        i++;
-        if (i>= CountForADS)
+        count++;
+        if (count>= CountForADS)
         {
             GameObject.Find("GBNHZshow").GetComponent<GBNHZshow>().ShowNow();
-            i = 0;
+            count = 0;
         }
     }
 

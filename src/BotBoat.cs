@@ -11,25 +11,25 @@ public class BotBoat : MonoBehaviour {
     public int Counter;
 
     float t;
-    bool b;
+    bool isEaten;
 
     int id;
 
-    Transform plsh;
-    Transform pl;
+    Transform sharkModel;
+    Transform player;
 
     void Awake()
     {
         // This must index PlayerController.sharks and match the shark the player has equipped.
         id = PlayerPrefs.GetInt("idShark");
-        pl = GameObject.Find("Player").transform;
-        plsh = GameObject.Find("GameManager").GetComponent<PlayerController>().sharks[id].transform;
+        player = GameObject.Find("Player").transform;
+        sharkModel = GameObject.Find("GameManager").GetComponent<PlayerController>().sharks[id].transform;
     }
 
     void SharkEatPeoplesInBoat()
     {
-        // Setting b first stops OnTriggerEnter from running this a second time.
-        b = true;
+        // Setting isEaten first stops OnTriggerEnter from running this a second time.
+        isEaten = true;
 
         // Each passenger is counted once, since it is destroyed here and skipped if already gone.
         if (g1 != null)
@@ -69,7 +69,7 @@ public class BotBoat : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        if (b)
+        if (isEaten)
         {
             // Scaled time is used, so the bob and the 2 s self-destroy both pause with timeScale.
             t += Time.deltaTime;
@@ -78,13 +78,13 @@ public class BotBoat : MonoBehaviour {
             {
                 // Offset y = 2·sin(4t) peaks at about 2 units near t ≈ 0.39 s and is about -0.89
                 // at t = 0.9, then snaps back to the player.
-                plsh.position = pl.position + new Vector3(0, 2 * Mathf.Sin(4 * t), 0);
-                plsh.rotation = Quaternion.Euler(pl.rotation.eulerAngles.x - 30 * Mathf.Sin(4 * t), pl.rotation.eulerAngles.y, pl.rotation.eulerAngles.z);
+                sharkModel.position = player.position + new Vector3(0, 2 * Mathf.Sin(4 * t), 0);
+                sharkModel.rotation = Quaternion.Euler(player.rotation.eulerAngles.x - 30 * Mathf.Sin(4 * t), player.rotation.eulerAngles.y, player.rotation.eulerAngles.z);
             }
             else
             {
-                plsh.position = pl.position;
-                plsh.rotation = pl.rotation;
+                sharkModel.position = player.position;
+                sharkModel.rotation = player.rotation;
             }
 
             if (t > 2f) {
@@ -96,7 +96,7 @@ public class BotBoat : MonoBehaviour {
 
     void OnTriggerEnter(Collider col)
     {
-        if (!b)
+        if (!isEaten)
         {
             if (col.CompareTag("playercat"))
             {

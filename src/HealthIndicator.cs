@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HealthIndicator : MonoBehaviour {
 	
-	GameObject p;
+	GameObject cameraObject;
 	public BotController botc;
 	
 	public GameObject[] ind;
@@ -12,7 +12,7 @@ public class HealthIndicator : MonoBehaviour {
 
 	void Awake()
 	{
-		p = GameObject.Find("Camera");
+		cameraObject = GameObject.Find("Camera");
 	}
 	// Update is called once per frame
 	void Update () {
@@ -35,7 +35,7 @@ public class HealthIndicator : MonoBehaviour {
 			}
 		}
 		// The bar turns to face the object named Camera.
-		transform.LookAt(p.transform.position);
+		transform.LookAt(cameraObject.transform.position);
 	}
 	
 }

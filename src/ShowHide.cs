@@ -5,7 +5,7 @@ public class ShowHide : MonoBehaviour
     public GameObject[] menu;
     public GameObject btn1;
     public GameObject btn2;
-    bool b;
+    bool anyMenuActive;
     int i;
 
     /// <summary>
@@ -14,16 +14,16 @@ public class ShowHide : MonoBehaviour
     /// </summary>
     void Update()
     {
-        b = false;
+        anyMenuActive = false;
         foreach(GameObject m in menu)
         {
             if(m.activeSelf)
             {
-                b = true;
+                anyMenuActive = true;
             }
         }
 
-        if (b)
+        if (anyMenuActive)
         {
             // Comparing first avoids calling SetActive every frame.
             if (!btn1.activeSelf)
