@@ -37,7 +37,7 @@ public class BotAttack : MonoBehaviour {
                 go = (GameObject)Instantiate(bullet);
                 go.transform.position = transform.position;
                 go.transform.LookAt(playerTransform);
-                go.transform.position = go.transform.position + new Vector3(0, 1, 0);
+                go.transform.position = go.transform.position + Vector3.up;
 
                 // A random spread of up to ±8 degrees in pitch and yaw is added.
                 go.transform.Rotate(new Vector3(Random.Range(-8, 8), Random.Range(-8, 8), 0));

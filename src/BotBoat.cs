@@ -34,7 +34,7 @@ public class BotBoat : MonoBehaviour {
         // Each passenger is counted once, since it is destroyed here and skipped if already gone.
         if (g1 != null)
         {
-        Instantiate(p, g1.transform.position, Quaternion.Euler(0f, 0f, 0f));
+        Instantiate(p, g1.transform.position, Quaternion.identity);
         Destroy(g1);
 
         GameObject.Find("GameManager").GetComponent<PlayerController>().counterBoat += 1;

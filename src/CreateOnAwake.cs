@@ -6,6 +6,6 @@ public class CreateOnAwake : MonoBehaviour {
 	void Update () 
     {
         // This re-centres the object each frame, overriding any layout change.
-        GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
+        GetComponent<RectTransform>().localPosition = Vector3.zero;
 	}
 }

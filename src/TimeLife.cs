@@ -14,7 +14,7 @@ public class TimeLife : MonoBehaviour
 
     void Awake()
     {
-        transform.position = transform.position + new Vector3(0, 1, 0);
+        transform.position = transform.position + Vector3.up;
         t = 0.2f + Random.Range(0.0f, 0.2f);
         rx = Random.Range(-0.05f, 0.05f);
         rz = Random.Range(-0.05f, 0.05f);
