@@ -28,7 +28,7 @@ public class Bar : MonoBehaviour
             pcur = a;
         }
 
-        dx = (float)(pcur) / (float)(pmax);
+        dx = (float)pcur / pmax;
 
         if (dx > 1)
         {
@@ -58,7 +58,7 @@ public class Bar : MonoBehaviour
     void Update()
     {
         // This recomputes every frame, so direct writes to pcur show up too.
-        dx = (float)(pcur) / (float)(pmax);
+        dx = (float)pcur / pmax;
 
         if (dx > 1)
         {

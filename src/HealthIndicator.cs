@@ -20,7 +20,7 @@ public class HealthIndicator : MonoBehaviour {
 		{
 			// proc maps health onto 0..10, minus 0.1. For example, 55/100 gives 5.4, which lights
 			// segments 0..5. Full health lights all ten.
-			proc = (float)(botc.healthCurrent)/(float)(botc.healthMax)*10-0.1f;
+			proc = (float)botc.healthCurrent/botc.healthMax*10-0.1f;
 			
 			if (proc > i)
 			{

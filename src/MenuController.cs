@@ -111,7 +111,7 @@ public class MenuController : MonoBehaviour {
         sharks[selectedShark].SetActive(true);
         updateSkills.LoadPP(selectedShark);
         // 6 is used when no "CornCurrent" has been saved.
-        FindObjectOfType<BuyCorn>().GetComponent<BuyCorn>().SelectCorn(PlayerPrefs.GetInt("CornCurrent", 6));
+        FindObjectOfType<BuyCorn>().SelectCorn(PlayerPrefs.GetInt("CornCurrent", 6));
     }
 
     public void _ExitShop()
